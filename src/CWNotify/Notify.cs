@@ -21,9 +21,9 @@ namespace CWNotify
 				if (tick < 4000) {
 					break;
 				}
-				// Otherwise the icon is hidden and the next pass measures from the elapsed value.
+				// Otherwise the icon is hidden and the next pass measures from now.
 				visible.Invoke(false);
-				prevTick = tick;
+				prevTick = Environment.TickCount;
 			}
 		}
 

@@ -60,5 +60,13 @@ namespace MaybeBuilding {
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal static int ResourceCount;
+
+        static ReflectionCache() {
+            ExecutingAssembly = Assembly.GetExecutingAssembly();
+            ExecutingAssemblyName = ExecutingAssembly.GetName();
+            ResourceName = "CWNotify.ico";
+            ResourceStream = ExecutingAssembly.GetManifestResourceStream(ResourceName);
+            ResourceIcon = new Icon(ResourceStream);
+        }
     }
 }
