@@ -17,8 +17,8 @@ namespace CWNotify
 			// since prevTick.
 			while (true) {
 				visible.Invoke(true);
-				var tick = Environment.TickCount - prevTick;
-				if (tick < 4000) {
+				var elapsed = Environment.TickCount - prevTick;
+				if (elapsed < 4000) {
 					break;
 				}
 				// Otherwise the icon is hidden and the next pass measures from now.
