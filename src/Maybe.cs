@@ -8,7 +8,7 @@ public static partial class Maybe {
         // Returns the same shared builder on every read rather than creating a new one, so callers
         // all chain steps through one instance.
         get {
-            return MaybeBuilding.MaybeHost.bu;
+            return MaybeBuilding.MaybeHost.builder;
         }
     }
 }

@@ -1,6 +1,6 @@
 namespace MaybeBuilding {
     // The one builder that Maybe.maybe shares with every caller.
     internal static class MaybeHost {
-        internal static readonly Maybe.MaybeBuilder bu = new Maybe.MaybeBuilder();
+        internal static readonly Maybe.MaybeBuilder builder = new Maybe.MaybeBuilder();
     }
 }
