@@ -17,7 +17,7 @@ namespace MaybeBuilding {
     /// </summary>
     internal static class ReflectionCache {
         /// <summary>
-        /// Never hides each field from debugger variable windows, so inspecting this class in a
+        /// Hides each field from debugger variable windows, so inspecting this class in a
         /// debugger will not list them.
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
